@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Inventor;
+using Application = Inventor.Application;
 
 namespace RaldeRio.InventorCommon
 {

@@ -8,7 +8,7 @@ namespace RaldeRio.Common.Logging
     {
         string LogFile { get; set; }
         /// <summary>
-        /// Presumably messages below this level are dropped; Off is 0, the lowest value.
+        /// Messages below this level are dropped; Off drops them all.
         /// </summary>
         LogLevel LogLevel { get; set; }
         void Critical(bool value);

@@ -41,7 +41,7 @@ namespace RaldeRio.Common.Logging
         
         private void WriteLine(string text, LogLevel level)
         {
-            if (level == LogLevel.Off) return;            
+            if (LogLevel == LogLevel.Off) return;
             if (level < LogLevel) return;
 
             if (text == null) text = "";

@@ -1,6 +1,7 @@
 using Inventor;
 using System;
 using System.Windows.Forms;
+using Application = Inventor.Application;
 
 namespace RaldeRio.InventorCommon.CommandBase
 {
@@ -34,6 +35,29 @@ namespace RaldeRio.InventorCommon.CommandBase
         {
             get;
             private set;
+        }
+
+        public void CreateButton(string displayName,
+            string internalName,
+            CommandTypesEnum commandType,
+            object clientId = null,
+            string description = "",
+            string toolTip = "",
+            object standardIcon = null,
+            object largeIcon = null,
+            bool autoAddToGUI = false,
+            ButtonDisplayEnum buttonDisplayType = ButtonDisplayEnum.kDisplayTextInRibbon)
+        {
+            ButtonDefinition = Application.CommandManager.ControlDefinitions.AddButtonDefinition(displayName,
+                internalName, commandType, clientId, description, toolTip, standardIcon, largeIcon, buttonDisplayType);
+            ButtonDefinition.OnExecute += ButtonDefinition_OnExecute;
+            if (autoAddToGUI) ButtonDefinition.AutoAddToGUI();
+        }
+
+        public void RemoveButton()
+        {
+            ButtonDefinition.OnExecute -= ButtonDefinition_OnExecute;
+            ButtonDefinition.Delete();
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Inventor;
+using Application = Inventor.Application;
 
 namespace RaldeRio.InventorCommon.InventorProvider
 {
