@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -20,7 +21,7 @@ namespace Tests
         {
             string file = Path.Combine(Helpers.TempDir(), "settings.xml");
             File.WriteAllText(file, "<Settings><Main><Flag>true</Flag><Count>42</Count><Ratio>3.5</Ratio>" +
-                "<When>2024-05-06</When><Text>abc</Text><Markup><a><b /></a></Markup></Main></Settings>");
+                "<When>2024-05-06</When><Text>abc</Text><Markup><a><b /></a></Markup><!-- no setting --></Main></Settings>");
             TestConfiguration main = new TestConfiguration("Main", new XmlFileConfiguraionManager(file));
             main.ConfigItems["Count"] = 1;
             main.Load();
@@ -30,6 +31,21 @@ namespace Tests
             Assert.Equal(new DateTime(2024, 5, 6), main.ConfigItems["When"]);
             Assert.Equal("abc", main.ConfigItems["Text"]);
             Assert.Equal("<a>" + NL + "  <b />" + NL + "</a>", main.ConfigItems["Markup"]);
+            Assert.False(main.ConfigItems.ContainsKey("#comment"));
+
+            // A fraction saved where the decimal separator is a comma reads back as the same double.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                main.Save();
+                main.Load();
+                Assert.Equal(3.5, main.ConfigItems["Ratio"]);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
 
             TestConfiguration other = new TestConfiguration("Other", main.ConfigurationManager);
             other.ConfigItems["Size"] = 7;

@@ -89,7 +89,7 @@ namespace RaldeRio.Common
             if (string.IsNullOrEmpty(inputString)) return false;
 
             string trimmedString = inputString.Trim();
-            if (!trimmedString.StartsWith("<") && !trimmedString.EndsWith(">")) return false;
+            if (!trimmedString.StartsWith("<") || !trimmedString.EndsWith(">")) return false;
 
             XmlDocument doc = new XmlDocument();
             try

@@ -32,7 +32,7 @@ namespace RaldeRio.Common.Configuration
 
         /// <summary>
         /// Each access opens or creates the root key, so the path exists even on first run; the
-        /// returned key is not closed here.
+        /// caller closes the returned key.
         /// </summary>
         private RegistryKey RootKey
         {
@@ -64,7 +64,9 @@ namespace RaldeRio.Common.Configuration
         {
             // Each configuration has its own subkey named by Name, created empty when missing, so
             // Load on a fresh install adds nothing.
-            RegistryKey rk = RootKey.CreateSubKey(configuration.Name);
+            RegistryKey root = RootKey;
+            RegistryKey rk = root.CreateSubKey(configuration.Name);
+            root.Close();
 
             foreach (string optKey in rk.GetValueNames())
             {
@@ -80,7 +82,9 @@ namespace RaldeRio.Common.Configuration
 
         public void Save(IConfiguration configuration)
         {
-            RegistryKey rk = RootKey.CreateSubKey(configuration.Name);
+            RegistryKey root = RootKey;
+            RegistryKey rk = root.CreateSubKey(configuration.Name);
+            root.Close();
             foreach (System.Collections.Generic.KeyValuePair<string, object> i in configuration.ConfigItems)
             {
                 // SetValue picks the registry kind from the runtime type, so types it cannot map

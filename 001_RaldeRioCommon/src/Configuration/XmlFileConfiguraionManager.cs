@@ -42,6 +42,9 @@ namespace RaldeRio.Common.Configuration
 
             foreach (XmlNode node in cfgNode.ChildNodes)
             {
+                // Only elements are settings; comments and other nodes stay in the file as they are.
+                if (node.NodeType != XmlNodeType.Element)
+                    continue;
                 string value;
                 object obj;
                 // Empty text means the element holds only markup or is empty; the inner XML is
@@ -75,11 +78,12 @@ namespace RaldeRio.Common.Configuration
             {
                 int Int;
                 // Int comes before double so "3" becomes int 3 while "3.5" falls through to
-                // double.
+                // double. The en-US try takes no thousands separator, so a fraction written with a
+                // decimal comma, such as "3,5", is left to the double tries.
                 if (Int32.TryParse(value, out Int))
                     return Int;
                 else
-                    if (Int32.TryParse(value, NumberStyles.Any, ci, out Int))
+                    if (Int32.TryParse(value, NumberStyles.Any & ~NumberStyles.AllowThousands, ci, out Int))
                         return Int;
                     else
                     {

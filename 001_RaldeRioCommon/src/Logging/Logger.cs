@@ -117,7 +117,7 @@ namespace RaldeRio.Common.Logging
 
         public void Debug(object value)
         {
-            WriteLine(value.ToString(), LogLevel.Debug);
+            WriteLine(Convert.ToString(value), LogLevel.Debug);
         }
         public void Debug(string value)
         {
@@ -210,7 +210,7 @@ namespace RaldeRio.Common.Logging
 
         public void Info(object value)
         {
-            WriteLine(value.ToString(), LogLevel.Info);
+            WriteLine(Convert.ToString(value), LogLevel.Info);
         }
         public void Info(string value)
         {
@@ -301,7 +301,7 @@ namespace RaldeRio.Common.Logging
 
         public void Warning(object value)
         {
-            WriteLine(value.ToString(), LogLevel.Warning);
+            WriteLine(Convert.ToString(value), LogLevel.Warning);
         }
         public void Warning(string value)
         {
@@ -394,7 +394,7 @@ namespace RaldeRio.Common.Logging
 
         public void Error(object value)
         {
-            WriteLine(value.ToString(), LogLevel.Error);
+            WriteLine(Convert.ToString(value), LogLevel.Error);
         }
         public void Error(string value)
         {
@@ -485,7 +485,7 @@ namespace RaldeRio.Common.Logging
 
         public void Critical(object value)
         {
-            WriteLine(value.ToString(), LogLevel.Critical);
+            WriteLine(Convert.ToString(value), LogLevel.Critical);
         }
         public void Critical(string value)
         {
