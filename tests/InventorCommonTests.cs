@@ -129,16 +129,17 @@ namespace Tests
 
         /// <summary>
         /// Asks for the host with the given executable named in the registry (none when null),
-        /// closing each message box and pressing Cancel on the progress form when cancel is set.
+        /// closing each message box and pressing Cancel on the progress form when cancel is set;
+        /// through the given provider, or a new one.
         /// </summary>
-        static (Application Host, string[] Windows) GetInventor(string executable, int timeout, bool cancel)
+        static (Application Host, string[] Windows) GetInventor(string executable, int timeout, bool cancel, SimpleProvider provider = null)
         {
             if (executable != null)
                 Registry.SetValue(InventorKey, "Executable", executable);
             try
             {
                 Application host = null;
-                var windows = Helpers.AnsweringWindows(() => host = new SimpleProvider(timeout).GetInventor(), form =>
+                var windows = Helpers.AnsweringWindows(() => host = (provider ?? new SimpleProvider(timeout)).GetInventor(), form =>
                 {
                     if (form is ProgressForm && cancel)
                         form.Controls.OfType<Button>().Single().PerformClick();
@@ -176,9 +177,13 @@ namespace Tests
             Assert.Null(host);
             Assert.Contains("MessageBoxForm", windows);
 
-            (host, windows) = GetInventor("/bin/true", 30, true);
-            Assert.Null(host);
-            Assert.Equal(new[] { "ProgressForm", "MessageBoxForm" }, windows);
+            SimpleProvider provider = new SimpleProvider(30);
+            for (int call = 0; call < 2; call++)
+            {
+                (host, windows) = GetInventor("/bin/true", 30, true, provider);
+                Assert.Null(host);
+                Assert.Equal(new[] { "ProgressForm", "MessageBoxForm" }, windows);
+            }
         }
 
         [Fact]

@@ -592,9 +592,17 @@ namespace RaldeRio.InventorCommon
             {
                 // Failures in this fallback are not caught and reach the caller.
                 ApprenticeServerComponent appServer = new ApprenticeServerComponent();
-                ApprenticeServerDocument appDoc = appServer.Open (doc.FullFileName);
+                try
+                {
+                    ApprenticeServerDocument appDoc = appServer.Open (doc.FullFileName);
 
-                return GetThumbnail(appDoc);
+                    return GetThumbnail(appDoc);
+                }
+                finally
+                {
+                    // Closing the server also closes the document it opened.
+                    appServer.Close();
+                }
             }
         }
 

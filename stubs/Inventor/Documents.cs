@@ -51,6 +51,13 @@ namespace Inventor
         {
             return new ApprenticeServerDocument();
         }
+
+        /// <summary>
+        /// Holds no files here, so there is nothing to release.
+        /// </summary>
+        public void Close()
+        {
+        }
     }
 
     public class ComponentDefinition

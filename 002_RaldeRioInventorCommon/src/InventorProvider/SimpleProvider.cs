@@ -19,6 +19,9 @@ namespace RaldeRio.InventorCommon.InventorProvider
 
         public Application GetInventor()
         {
+            // A result left by an earlier call would skip the dialog below.
+            pForm.DialogResult = DialogResult.None;
+
             // The worker runs while the modal dialog below keeps the UI thread responsive.
             bw.RunWorkerAsync();
 

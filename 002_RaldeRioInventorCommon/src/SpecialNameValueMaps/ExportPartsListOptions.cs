@@ -7,32 +7,32 @@ namespace RaldeRio.InventorCommon.SpecialNameValueMaps
         public ExportPartsListOptions(Application inventor) : base(inventor)
         { }
 
-        private string TableName
+        public string TableName
         {
             get;
             set;
         }
-        private string ExportedColumns
+        public string ExportedColumns
         {
             get;
             set;
         }
-        private bool IncludeTitle
+        public bool IncludeTitle
         {
             get;
             set;
         }
-        private string StartingCell
+        public string StartingCell
         {
             get;
             set;
         }
-        private string Template
+        public string Template
         {
             get;
             set;
         }
-        private bool AutoFitColumnWidth
+        public bool AutoFitColumnWidth
         {
             get;
             set;
