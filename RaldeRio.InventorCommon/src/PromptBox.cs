@@ -13,7 +13,6 @@ namespace RaldeRio.InventorCommon
         /// </summary>
         public static DialogResult Show(Application inventor, string text, string caption = "", MessageBoxButtons buttons = MessageBoxButtons.OK, MessageBoxIcon icon = MessageBoxIcon.None, MessageBoxDefaultButton defaultButton = MessageBoxDefaultButton.Button1, PromptMessageRestrictionsEnum restrictions = default(PromptMessageRestrictionsEnum), string[] promptStrings = null)
         {
-            string _text = text;
             // Button, icon and default-button values use separate bit ranges, so adding them gives
             // the combined style flags. For example, YesNo (4) + Question (0x20) + Button2 (0x100)
             // = 0x124.
@@ -27,7 +26,7 @@ namespace RaldeRio.InventorCommon
 
 
             // The host's integer result is cast directly and read as a DialogResult code.
-            return (DialogResult)inventor.CommandManager.PromptMessage(_text, _buttons, _caption, _timeoutSeconds, _restrictions, _promptStrings);
+            return (DialogResult)inventor.CommandManager.PromptMessage(text, _buttons, _caption, _timeoutSeconds, _restrictions, _promptStrings);
         }
     }
 }

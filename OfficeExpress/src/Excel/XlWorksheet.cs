@@ -62,16 +62,11 @@ namespace OfficeExpress.Excel
         /// </returns>
         public object GetValue(int row, int column)
         {
-            #pragma warning disable 1720
-            var target = (dynamic)null;
-            #pragma warning restore 1720
-            dynamic cell;
             // Row and column are 1-based as in Excel. Unlike the address overload, errors here
             // reach the caller.
-            cell = this.workSheet.Cells[row, column];
+            dynamic cell = this.workSheet.Cells[row, column];
 
-            target = cell.Value;
-            return target;
+            return cell.Value;
         }
 
         /// <summary>
@@ -143,12 +138,9 @@ namespace OfficeExpress.Excel
         /// </returns>
         public string GetExpression(string cell)
         {
-#pragma warning disable 1720
             // For a cell without a formula, Formula returns the constant as text, and an empty
             // cell gives an empty string.
-            var value = (string)this.workSheet.Range[cell].Formula.ToString();
-#pragma warning restore 1720
-            return value;
+            return this.workSheet.Range[cell].Formula.ToString();
         }
 
         /// <summary>
@@ -166,10 +158,7 @@ namespace OfficeExpress.Excel
         public string GetExpression(int row, int column)
         {
             dynamic cell = this.workSheet.Cells[row, column];
-#pragma warning disable 1720
-            var value = (string) cell.Formula.ToString();
-#pragma warning restore 1720
-            return value;
+            return cell.Formula.ToString();
         }
 
         /// <summary>

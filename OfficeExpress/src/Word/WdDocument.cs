@@ -25,12 +25,12 @@ namespace OfficeExpress.Word
             int rows = table.GetLength(0);
             int colums = table.GetLength(1);
 
-            object type1 = 1;
-            object type2 = 1;
+            object defaultTableBehavior = 1;
+            object autoFitBehavior = 1;
 
             // The table has the same rows and columns as the array and replaces the bookmark's
             // range.
-            dynamic _table = wdDocument.Tables.Add(range, rows, colums, ref type1, ref type2);
+            dynamic _table = wdDocument.Tables.Add(range, rows, colums, ref defaultTableBehavior, ref autoFitBehavior);
 
             for (int i = 0; i < rows; i++)
             {

@@ -48,25 +48,19 @@ namespace RaldeRio.Common.Logging
             var date = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             var lev = string.Format("<{0}>", level).PadRight(10);
             var method = methodName();
-            var txt = text.ToString().Replace("\n", "\n\t");
+            var txt = text.Replace("\n", "\n\t");
 
-            object[] atr = { date, lev, method, txt };
-            string output = string.Format("{0} {1} [{2}] {3}\r\n", atr);
+            string output = string.Format("{0} {1} [{2}] {3}\r\n", date, lev, method, txt);
                                                      
             File.AppendAllText(LogFile, output);
         }
 
         private string methodName()
         {
-            string result = null;
-           
-            
             var stackTrace = new StackTrace();
             StackFrame stackFrame = stackTrace.GetFrame(3);
             MethodBase methodBase = stackFrame.GetMethod();           
-            result = methodBase.Name;
-        
-            return result;
+            return methodBase.Name;
         }
 
         #endregion//methods

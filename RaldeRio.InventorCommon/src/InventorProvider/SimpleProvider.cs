@@ -26,8 +26,8 @@ namespace RaldeRio.InventorCommon.InventorProvider
             bw.RunWorkerAsync();
 
             // If the worker already finished and set DialogResult, the dialog is not shown at all.
-            // A value of 0 (None) means it is still running.
-            DialogResult result = (int)pForm.DialogResult == 0 ? pForm.ShowDialog() : pForm.DialogResult;
+            // None means it is still running.
+            DialogResult result = pForm.DialogResult == DialogResult.None ? pForm.ShowDialog() : pForm.DialogResult;
 
             // OK is also set when the wait ran out. In that case iApp is null and null is
             // returned.

@@ -59,13 +59,13 @@ namespace RaldeRio.InventorCommon.SpecialNameValueMaps
         {
             try
             {
-                TableName = ((object)map.Value["TableName"]).ToString();
+                TableName = map.Value["TableName"].ToString();
             }
             catch 
             { }
             try
             {
-                ExportedColumns = ((object)map.Value["ExportedColumns"]).ToString();
+                ExportedColumns = map.Value["ExportedColumns"].ToString();
             }
             catch 
             { }
@@ -73,25 +73,25 @@ namespace RaldeRio.InventorCommon.SpecialNameValueMaps
             {
                 // The unboxing cast only accepts a bool. Any other type, such as a string "True",
                 // fails and is skipped.
-                IncludeTitle = (bool)(object)map.Value["IncludeTitle"];
+                IncludeTitle = (bool)map.Value["IncludeTitle"];
             }
             catch 
             { }
             try
             {
-                StartingCell = ((object)map.Value["StartingCell"]).ToString();
+                StartingCell = map.Value["StartingCell"].ToString();
             }
             catch 
             { }
             try
             {
-                Template = ((object)map.Value["Template"]).ToString();
+                Template = map.Value["Template"].ToString();
             }
             catch 
             { }
             try
             {
-                AutoFitColumnWidth = (bool)(object)map.Value["AutoFitColumnWidth"];
+                AutoFitColumnWidth = (bool)map.Value["AutoFitColumnWidth"];
             }
             catch 
             { }
